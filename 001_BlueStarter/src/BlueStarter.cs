@@ -537,6 +537,7 @@ namespace BlueStarter
             this.Test.Size = new System.Drawing.Size(72, 46);
             this.Test.TabIndex = 4;
             this.Test.Text = "Test";
+            this.Test.Enabled = false;
             this.Test.Click += new System.EventHandler(this.Test_Click);
             // 
             // Devices
