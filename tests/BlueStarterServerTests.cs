@@ -1,13 +1,54 @@
+using System;
 using System.IO;
+using System.Linq;
 using Xunit;
 
 namespace BlueStarter.Tests
 {
     /// <summary>
-    /// The settings file that both programs use.
+    /// The background check of BlueStarterServer.exe, and the settings file that both programs use.
     /// </summary>
     public class BlueStarterServerTests : WorkingDirectoryTest
     {
+        /// <summary>
+        /// Runs the server's Main as the scheduler starts it and returns what it registered.
+        /// </summary>
+        private static string[] RunServer()
+        {
+            return Printed(() => typeof(XmlSettingsProvider).Assembly.EntryPoint.Invoke(null, new object[] { new string[0] }));
+        }
+
+        [Fact]
+        public void ServerStartsTheProgramOfTheFirstPairingInRange()
+        {
+            string made = Path.Combine(Dir, "started");
+            Store("Interval", "Timer", "IntervalTime", "15",
+                  "DeviceAdddres1", "18838586676582", "DeviceName1", "Phone", "Program1", "/usr/bin/touch", "ProgramArgument1", made + "1",
+                  "DeviceAdddres2", Headset, "DeviceName2", "Headset", "Program2", "/usr/bin/touch", "ProgramArgument2", made + "2");
+            DateTime now = DateTime.Now;
+            string[] printed = RunServer();
+
+            Assert.True(Made(made + "2"));
+            Assert.False(File.Exists(made + "1"));
+            Assert.Equal(2, printed.Length);
+            Assert.EndsWith("BlueStarterServer.exe None", printed[0]);
+            Assert.StartsWith("RunAppAtTime ", printed[1]);
+            Assert.Equal(15, Math.Round((DateTime.Parse(printed[1].Split(' ')[2]) - now).TotalMinutes));
+
+            // Woken up with the power on, it registers nothing and looks for the pairings at once.
+            Store("Interval", "OnWakeUp", "IntervalTime", "0",
+                  "DeviceAdddres1", CarKit, "DeviceName1", "CarKit", "Program1", "/usr/bin/touch", "ProgramArgument1", made + "3");
+            Assert.Empty(RunServer());
+            Assert.True(Made(made + "3"));
+        }
+
+        [Fact]
+        public void ServerWithoutSettingsStartsAndRegistersNothing()
+        {
+            Assert.Empty(RunServer());
+            Assert.Equal(new[] { "bluetooth-devices.txt" }, Directory.GetFiles(Dir, "*").Select(Path.GetFileName));
+        }
+
         [Fact]
         public void XmlSettingsProviderRules()
         {

@@ -33,7 +33,7 @@ namespace BlueStarter
 
             Cursor.Hide();
 
-            XmlSettingsProvider xsp = new XmlSettingsProvider("settings.ini");
+            XmlSettingsProvider xsp = new XmlSettingsProvider("bluestarter.ini");
             xsp.LoadAll();
             try
             {
@@ -56,21 +56,25 @@ namespace BlueStarter
                         return;
                     }
                 }
-                BluetoothDeviceInfo deviceInfo = new BluetoothDeviceInfo(
-                    new BluetoothAddress(long.Parse(xsp.Settings["DeviceAdddres"], NumberStyles.Integer)));
-                DateTime start = DateTime.Now;
-                DateTime end = start.AddSeconds(5);
-
-                // The scan runs for at most five seconds and stops early on the first name match,
-                // so the program is started at most once per run.
-                while (DateTime.Now < end)
+                // The stored pairings, slots 1 to 5, are looked for in turn, each for at most five
+                // seconds. The first whose device answers with its stored name has its program
+                // started and ends the run, so a program is started at most once per run.
+                for (int position = 1; position <= 5; position++)
                 {
-                    deviceInfo.Refresh();
+                    BluetoothDeviceInfo deviceInfo = new BluetoothDeviceInfo(
+                        new BluetoothAddress(long.Parse(xsp.Settings["DeviceAdddres" + position], NumberStyles.Integer)));
+                    DateTime start = DateTime.Now;
+                    DateTime end = start.AddSeconds(5);
 
-                    if (deviceInfo.DeviceName.Equals(xsp.Settings["DeviceName"]))
+                    while (DateTime.Now < end)
                     {
-                        Process.Start(xsp.Settings["Program"]);
-                        break;
+                        deviceInfo.Refresh();
+
+                        if (deviceInfo.DeviceName.Equals(xsp.Settings["DeviceName" + position]))
+                        {
+                            Process.Start(xsp.Settings["Program" + position], xsp.Settings["ProgramArgument" + position]);
+                            return;
+                        }
                     }
                 }
             }
