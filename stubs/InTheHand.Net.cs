@@ -47,9 +47,7 @@ namespace InTheHand.Net.Sockets
                 {
                     break;
                 }
-                BluetoothDeviceInfo info = new BluetoothDeviceInfo(new BluetoothAddress(device.Key));
-                info.Refresh();
-                found.Add(info);
+                found.Add(new BluetoothDeviceInfo(new BluetoothAddress(device.Key), device.Value));
             }
             return found.ToArray();
         }
@@ -64,9 +62,17 @@ namespace InTheHand.Net.Sockets
         private string _name;
 
         public BluetoothDeviceInfo(BluetoothAddress address)
+            : this(address, address.ToInt64().ToString("X12"))
+        {
+        }
+
+        /// <summary>
+        /// A device found by discovery, which already gave its name.
+        /// </summary>
+        internal BluetoothDeviceInfo(BluetoothAddress address, string name)
         {
             _address = address;
-            _name = address.ToInt64().ToString("X12");
+            _name = name;
         }
 
         public BluetoothAddress DeviceAddress

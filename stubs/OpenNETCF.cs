@@ -11,11 +11,6 @@ namespace OpenNETCF.Diagnostics
     /// </summary>
     public static class Process
     {
-        public static void Start(string fileName)
-        {
-            System.Diagnostics.Process.Start(fileName);
-        }
-
         public static void Start(string fileName, string arguments)
         {
             System.Diagnostics.Process.Start(fileName, arguments);
