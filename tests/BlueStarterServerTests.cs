@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 using System.Linq;
 using Xunit;
@@ -15,7 +14,7 @@ namespace BlueStarter.Tests
         /// </summary>
         private static string[] RunServer()
         {
-            return Printed(() => typeof(XmlSettingsProvider).Assembly.EntryPoint.Invoke(null, new object[] { new string[0] }));
+            return Registrations(() => typeof(XmlSettingsProvider).Assembly.EntryPoint.Invoke(null, new object[] { new string[0] }));
         }
 
         [Fact]
@@ -25,15 +24,9 @@ namespace BlueStarter.Tests
             Store("Interval", "Timer", "IntervalTime", "15",
                   "DeviceAdddres1", "18838586676582", "DeviceName1", "Phone", "Program1", "/usr/bin/touch", "ProgramArgument1", made + "1",
                   "DeviceAdddres2", Headset, "DeviceName2", "Headset", "Program2", "/usr/bin/touch", "ProgramArgument2", made + "2");
-            DateTime now = DateTime.Now;
-            string[] printed = RunServer();
-
+            Assert.Equal(new[] { "RunAppAtEvent None", "RunAppAtTime 15" }, RunServer());
             Assert.True(Made(made + "2"));
             Assert.False(File.Exists(made + "1"));
-            Assert.Equal(2, printed.Length);
-            Assert.EndsWith("BlueStarterServer.exe None", printed[0]);
-            Assert.StartsWith("RunAppAtTime ", printed[1]);
-            Assert.Equal(15, Math.Round((DateTime.Parse(printed[1].Split(' ')[2]) - now).TotalMinutes));
 
             // Woken up with the power on, it registers nothing and looks for the pairings at once.
             Store("Interval", "OnWakeUp", "IntervalTime", "0",

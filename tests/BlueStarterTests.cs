@@ -149,8 +149,7 @@ namespace BlueStarter.Tests
         }
 
         /// <summary>
-        /// Presses Exit with the mode stored and returns the registrations, each with the minutes
-        /// from now of its time, or "cleared" for DateTime.MinValue.
+        /// Presses Exit with the mode stored and returns the registrations.
         /// </summary>
         private string[] ExitWith(string interval, string intervalTime)
         {
@@ -159,22 +158,10 @@ namespace BlueStarter.Tests
             {
                 Store("Interval", interval, "IntervalTime", intervalTime);
             }
-            string server = Path.GetDirectoryName(new Uri(typeof(BlueStarter).Assembly.CodeBase).LocalPath) + "\\BlueStarterServer.exe ";
             BlueStarter form = Open();
-            DateTime now = DateTime.Now;
-            string[] printed = Printed(() => Field<MenuItem>(form, "Exit").PerformClick());
+            string[] registrations = Registrations(() => Field<MenuItem>(form, "Exit").PerformClick());
             Assert.True(form.IsDisposed);
-            return printed.Select(line =>
-            {
-                Assert.Contains(server, line);
-                string[] parts = line.Split(' ');
-                if (parts[0] != "RunAppAtTime")
-                {
-                    return parts[0] + " " + parts[2];
-                }
-                DateTime time = DateTime.Parse(parts[2]);
-                return parts[0] + " " + (time == DateTime.MinValue ? "cleared" : Math.Round((time - now).TotalMinutes).ToString());
-            }).ToArray();
+            return registrations;
         }
 
         [Fact]

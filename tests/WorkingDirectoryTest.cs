@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using BlueStarter;
@@ -62,12 +63,16 @@ namespace BlueStarter.Tests
         }
 
         /// <summary>
-        /// The lines that action prints on standard output, where the stand-in scheduler writes.
+        /// What action registers with the stand-in scheduler, which prints it on standard output:
+        /// a line a call, each for BlueStarterServer.exe beside the programs, with the minutes from
+        /// now of its time, or "cleared" for DateTime.MinValue.
         /// </summary>
-        protected static string[] Printed(Action action)
+        protected static string[] Registrations(Action action)
         {
+            string server = Path.GetDirectoryName(new Uri(typeof(BlueStarter).Assembly.CodeBase).LocalPath) + "\\BlueStarterServer.exe ";
             TextWriter previous = Console.Out;
             StringWriter printed = new StringWriter();
+            DateTime now = DateTime.Now;
             Console.SetOut(printed);
             try
             {
@@ -77,7 +82,17 @@ namespace BlueStarter.Tests
             {
                 Console.SetOut(previous);
             }
-            return printed.ToString().Split(new[] { '\n', '\r' }, StringSplitOptions.RemoveEmptyEntries);
+            return printed.ToString().Split(new[] { '\n', '\r' }, StringSplitOptions.RemoveEmptyEntries).Select(line =>
+            {
+                Assert.Contains(server, line);
+                string[] parts = line.Split(' ');
+                if (parts[0] != "RunAppAtTime")
+                {
+                    return parts[0] + " " + parts[2];
+                }
+                DateTime time = DateTime.Parse(parts[2]);
+                return parts[0] + " " + (time == DateTime.MinValue ? "cleared" : Math.Round((time - now).TotalMinutes).ToString());
+            }).ToArray();
         }
 
         /// <summary>
