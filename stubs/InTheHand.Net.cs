@@ -33,8 +33,15 @@ namespace InTheHand.Net.Sockets
     /// <summary>
     /// Discovers the devices in range of the stand-in radio.
     /// </summary>
-    public class BluetoothClient
+    public class BluetoothClient : IDisposable
     {
+        /// <summary>
+        /// The stand-in radio holds no socket, so there is nothing to release.
+        /// </summary>
+        public void Dispose()
+        {
+        }
+
         /// <summary>
         /// Returns at most maxDevices of the devices in range, in the order of the file.
         /// </summary>

@@ -28,9 +28,10 @@ namespace BlueStarter.Tests
             Assert.True(Made(made + "2"));
             Assert.False(File.Exists(made + "1"));
 
-            // Woken up with the power on, it registers nothing and looks for the pairings at once.
-            Store("Interval", "OnWakeUp", "IntervalTime", "0",
-                  "DeviceAdddres1", CarKit, "DeviceName1", "CarKit", "Program1", "/usr/bin/touch", "ProgramArgument1", made + "3");
+            // Woken up with the power on, it registers nothing and looks for the pairings at once,
+            // passing over slot 1, which was saved with no device.
+            Store("Interval", "OnWakeUp", "IntervalTime", "0", "DeviceName1", "empty", "Program1", "/usr/bin/touch",
+                  "DeviceAdddres2", CarKit, "DeviceName2", "CarKit", "Program2", "/usr/bin/touch", "ProgramArgument2", made + "3");
             Assert.Empty(RunServer());
             Assert.True(Made(made + "3"));
         }

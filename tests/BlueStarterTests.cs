@@ -90,6 +90,8 @@ namespace BlueStarter.Tests
             string made = Path.Combine(Dir, "started");
             using (BlueStarter form = Open())
             {
+                // Only slot 2 is saved: slot 1, with no address, is passed over.
+                form.StorePos.DownButton();
                 Field<ComboBox>(form, "Devices").SelectedItem = "CarKit";
                 Field<TextBox>(form, "Applications").Text = "/usr/bin/touch";
                 Field<TextBox>(form, "Arguments").Text = made;
@@ -129,6 +131,14 @@ namespace BlueStarter.Tests
                     Assert.Equal(mode[0] == "TimingInterval" ? 15 : 1, Field<NumericUpDown>(config, "IntervalTime").Value);
                     config.Close();
                 }
+
+                // Timed checking chosen and closed without Save shows the stored wake-up again.
+                IntervalConfig unsaved = OpenSearchConfig(form);
+                Field<RadioButton>(unsaved, "TimingInterval").Checked = true;
+                unsaved.Close();
+                unsaved = OpenSearchConfig(form);
+                Assert.True(Field<RadioButton>(unsaved, "OnWakeUpInterval").Checked);
+                unsaved.Close();
             }
         }
 

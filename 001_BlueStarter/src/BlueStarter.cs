@@ -177,6 +177,7 @@ namespace BlueStarter
 
             // The first argument caps the result at 10 devices.
             _dev = bt.DiscoverDevices(10, true, false, false, true);
+            bt.Dispose();
 
             if (_dev.Length > 0)
             {
@@ -186,10 +187,10 @@ namespace BlueStarter
                     {
                         // Addresses are compared as the decimal text of ToInt64, the same form
                         // Save_Click writes. For each device, slots are tried from 1 to 5, and the
-                        // first match starts its program and ends the search. A slot with a
-                        // missing key throws, which skips the remaining slots for that device and
-                        // moves on to the next device.
-                        if (dev.DeviceAddress.ToInt64().ToString().Equals(_settings.Settings["DeviceAdddres1"]))
+                        // first match starts its program and ends the search. A slot with no stored
+                        // address, such as one saved with no device, is passed over.
+                        if (_settings.Settings.ContainsKey("DeviceAdddres1") &&
+                            dev.DeviceAddress.ToInt64().ToString().Equals(_settings.Settings["DeviceAdddres1"]))
                         {
                             OpenNETCF.Diagnostics.Process.Start(_settings.Settings["Program1"],
                                                                  _settings.Settings["ProgramArgument1"]);
@@ -200,7 +201,8 @@ namespace BlueStarter
 
                             break;
                         }
-                        if (dev.DeviceAddress.ToInt64().ToString().Equals(_settings.Settings["DeviceAdddres2"]))
+                        if (_settings.Settings.ContainsKey("DeviceAdddres2") &&
+                            dev.DeviceAddress.ToInt64().ToString().Equals(_settings.Settings["DeviceAdddres2"]))
                         {
                             OpenNETCF.Diagnostics.Process.Start(_settings.Settings["Program2"],
                                                                  _settings.Settings["ProgramArgument2"]);
@@ -211,7 +213,8 @@ namespace BlueStarter
                             found = true;
                             break;
                         }
-                        if (dev.DeviceAddress.ToInt64().ToString().Equals(_settings.Settings["DeviceAdddres3"]))
+                        if (_settings.Settings.ContainsKey("DeviceAdddres3") &&
+                            dev.DeviceAddress.ToInt64().ToString().Equals(_settings.Settings["DeviceAdddres3"]))
                         {
                             OpenNETCF.Diagnostics.Process.Start(_settings.Settings["Program3"],
                                                                  _settings.Settings["ProgramArgument3"]);
@@ -222,7 +225,8 @@ namespace BlueStarter
                             found = true;
                             break;
                         }
-                        if (dev.DeviceAddress.ToInt64().ToString().Equals(_settings.Settings["DeviceAdddres4"]))
+                        if (_settings.Settings.ContainsKey("DeviceAdddres4") &&
+                            dev.DeviceAddress.ToInt64().ToString().Equals(_settings.Settings["DeviceAdddres4"]))
                         {
                             OpenNETCF.Diagnostics.Process.Start(_settings.Settings["Program4"],
                                                                  _settings.Settings["ProgramArgument4"]);
@@ -233,7 +237,8 @@ namespace BlueStarter
                             found = true;
                             break;
                         }
-                        if (dev.DeviceAddress.ToInt64().ToString().Equals(_settings.Settings["DeviceAdddres5"]))
+                        if (_settings.Settings.ContainsKey("DeviceAdddres5") &&
+                            dev.DeviceAddress.ToInt64().ToString().Equals(_settings.Settings["DeviceAdddres5"]))
                         {
                             OpenNETCF.Diagnostics.Process.Start(_settings.Settings["Program5"],
                                                                  _settings.Settings["ProgramArgument5"]);

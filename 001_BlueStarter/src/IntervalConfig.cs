@@ -145,6 +145,10 @@ namespace BlueStarter
             //
             InitializeComponent();
 
+            // The mode is taken from the file, so a choice closed without Save is not shown again
+            // with the stored interval of another mode.
+            BlueStarter._settings.LoadAll();
+
             // Switched off is stored as Interval "Timer" with IntervalTime "0", so that pair must
             // be tested before the plain timer case. A missing key leaves the designer default,
             // which is wake-up.

@@ -61,6 +61,11 @@ namespace BlueStarter
                 // started and ends the run, so a program is started at most once per run.
                 for (int position = 1; position <= 5; position++)
                 {
+                    // A slot saved with no device has no address and is passed over.
+                    if (!xsp.Settings.ContainsKey("DeviceAdddres" + position))
+                    {
+                        continue;
+                    }
                     BluetoothDeviceInfo deviceInfo = new BluetoothDeviceInfo(
                         new BluetoothAddress(long.Parse(xsp.Settings["DeviceAdddres" + position], NumberStyles.Integer)));
                     DateTime start = DateTime.Now;
