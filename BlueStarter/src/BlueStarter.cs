@@ -168,7 +168,7 @@ namespace BlueStarter
             string text = "Start searching for device(s)";
             BluetoothClient bt;
            
-            BluetoothDeviceInfo[] _dev;
+            BluetoothDeviceInfo[] discovered;
 
             ControlHandler controlInvoker = new ControlHandler(ControlInvoke);
             this.Invoke(controlInvoker, text);
@@ -176,12 +176,12 @@ namespace BlueStarter
             bt = new BluetoothClient();
 
             // The first argument caps the result at 10 devices.
-            _dev = bt.DiscoverDevices(10, true, false, false, true);
+            discovered = bt.DiscoverDevices(10, true, false, false, true);
             bt.Dispose();
 
-            if (_dev.Length > 0)
+            if (discovered.Length > 0)
             {
-                foreach (BluetoothDeviceInfo dev in _dev)
+                foreach (BluetoothDeviceInfo dev in discovered)
                 {
                     try
                     {
@@ -410,34 +410,34 @@ namespace BlueStarter
             {
                 int position = StorePos.SelectedIndex + 1;
 
-                string tmp = "DeviceAdddres" + position;
-                if (_settings.Settings[tmp] != String.Empty)
+                string key = "DeviceAdddres" + position;
+                if (_settings.Settings[key] != String.Empty)
                 {
-                    tmp = "DeviceName" + position;
-                    if (_settings.Settings[tmp] != String.Empty)
+                    key = "DeviceName" + position;
+                    if (_settings.Settings[key] != String.Empty)
                     {
                         int index = 0;
 
                         // index reaches Items.Count only when no entry matched.
                         foreach (object dev in Devices.Items)
                         {
-                            if (dev.Equals(_settings.Settings[tmp]))
+                            if (dev.Equals(_settings.Settings[key]))
                                 break;
                             index++;
                         }
                         if (Devices.Items.Count != 0 && index != Devices.Items.Count)
                             Devices.SelectedIndex = index;
                     }
-                    tmp = "Program" + position;
-                    if (_settings.Settings[tmp] != String.Empty)
+                    key = "Program" + position;
+                    if (_settings.Settings[key] != String.Empty)
                     {
-                        Applications.Text = _settings.Settings[tmp];
+                        Applications.Text = _settings.Settings[key];
                     }
 
-                    tmp = "ProgramArgument" + position;
-                    if (_settings.Settings[tmp] != String.Empty)
+                    key = "ProgramArgument" + position;
+                    if (_settings.Settings[key] != String.Empty)
                     {
-                        Arguments.Text = _settings.Settings[tmp];
+                        Arguments.Text = _settings.Settings[key];
                     }
                 }
             }

@@ -29,7 +29,7 @@ namespace BlueStarter
             // path later requires the name "on" with the power-manager bit set, and otherwise
             // exits without scanning.
             GetSystemPowerState(buf, buf.Capacity, ref flags);
-            int isPDM = (flags & POWER_STATE_POWERMANAGER);
+            int powerManagerFlag = (flags & POWER_STATE_POWERMANAGER);
 
             Cursor.Hide();
 
@@ -51,7 +51,7 @@ namespace BlueStarter
                 else
                 {
                     //EVC++などから実データで呼ばれたときのみ、TimeIntervalでない
-                    if (!buf.ToString().Equals("on") || isPDM == 0)
+                    if (!buf.ToString().Equals("on") || powerManagerFlag == 0)
                     {
                         return;
                     }
