@@ -8,7 +8,7 @@ using Xunit;
 namespace BlueStarter.Tests
 {
     /// <summary>
-    /// The jobs of BlueStarter.exe, through its forms as Main shows them.
+    /// What BlueStarter.exe does, through its forms as Main shows them.
     /// </summary>
     public class BlueStarterTests : WorkingDirectoryTest
     {
