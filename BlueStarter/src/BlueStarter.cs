@@ -73,16 +73,12 @@ namespace BlueStarter
 
             InputPanel.Enabled = false;
 
-            Assembly thisExe;
-            AssemblyName name;
-            thisExe = Assembly.GetExecutingAssembly();
-            name = thisExe.GetName();
-            SwVersion.Text = "BlueStarter Version " + name.Version.ToString();
+            SwVersion.Text = "BlueStarter Version " + Assembly.GetExecutingAssembly().GetName().Version.ToString();
 
             _settings = new XmlSettingsProvider("bluestarter.ini");
             _settings.LoadAll();
 
-            Save.Enabled = _settings.Settings.Count == 3 ? false : true;
+            Save.Enabled = _settings.Settings.Count != 3;
 
             StorePos.Items.Add(1);
             StorePos.Items.Add(2);
@@ -166,17 +162,12 @@ namespace BlueStarter
             Save_Click(null, null);
 
             string text = "Start searching for device(s)";
-            BluetoothClient bt;
+            this.Invoke(new ControlHandler(ControlInvoke), text);
            
-            BluetoothDeviceInfo[] discovered;
-
-            ControlHandler controlInvoker = new ControlHandler(ControlInvoke);
-            this.Invoke(controlInvoker, text);
-           
-            bt = new BluetoothClient();
+            BluetoothClient bt = new BluetoothClient();
 
             // The first argument caps the result at 10 devices.
-            discovered = bt.DiscoverDevices(10, true, false, false, true);
+            BluetoothDeviceInfo[] discovered = bt.DiscoverDevices(10, true, false, false, true);
             bt.Dispose();
 
             if (discovered.Length > 0)
@@ -196,8 +187,7 @@ namespace BlueStarter
                                                                  _settings.Settings["ProgramArgument1"]);
                             found = true;
                             text = "device " + _settings.Settings["DeviceName1"] + " found, starting Application";
-                            ControlHandler control = new ControlHandler(ControlInvoke);
-                            this.Invoke(control, text);
+                            this.Invoke(new ControlHandler(ControlInvoke), text);
 
                             break;
                         }
@@ -207,8 +197,7 @@ namespace BlueStarter
                             OpenNETCF.Diagnostics.Process.Start(_settings.Settings["Program2"],
                                                                  _settings.Settings["ProgramArgument2"]);
                             text = "device " + _settings.Settings["DeviceName2"] + " found, starting Application";
-                            ControlHandler control = new ControlHandler(ControlInvoke);
-                            this.Invoke(control, text);
+                            this.Invoke(new ControlHandler(ControlInvoke), text);
 
                             found = true;
                             break;
@@ -219,8 +208,7 @@ namespace BlueStarter
                             OpenNETCF.Diagnostics.Process.Start(_settings.Settings["Program3"],
                                                                  _settings.Settings["ProgramArgument3"]);
                             text = "device " + _settings.Settings["DeviceName3"] + " found, starting Application";
-                            ControlHandler control = new ControlHandler(ControlInvoke);
-                            this.Invoke(control, text);
+                            this.Invoke(new ControlHandler(ControlInvoke), text);
 
                             found = true;
                             break;
@@ -231,8 +219,7 @@ namespace BlueStarter
                             OpenNETCF.Diagnostics.Process.Start(_settings.Settings["Program4"],
                                                                  _settings.Settings["ProgramArgument4"]);
                             text = "device " + _settings.Settings["DeviceName4"] + " found, starting Application";
-                            ControlHandler control = new ControlHandler(ControlInvoke);
-                            this.Invoke(control, text);
+                            this.Invoke(new ControlHandler(ControlInvoke), text);
 
                             found = true;
                             break;
@@ -243,8 +230,7 @@ namespace BlueStarter
                             OpenNETCF.Diagnostics.Process.Start(_settings.Settings["Program5"],
                                                                  _settings.Settings["ProgramArgument5"]);
                             text = "device " + _settings.Settings["DeviceName5"] + " found, starting Application";
-                            ControlHandler control = new ControlHandler(ControlInvoke);
-                            this.Invoke(control, text);
+                            this.Invoke(new ControlHandler(ControlInvoke), text);
 
                             found = true;
                             break;
@@ -264,8 +250,7 @@ namespace BlueStarter
             if (!found)
             {
                 text = "no device(s) found";
-                ControlHandler control = new ControlHandler(ControlInvoke);
-                this.Invoke(control, text);
+                this.Invoke(new ControlHandler(ControlInvoke), text);
 
             }
 
@@ -303,17 +288,13 @@ namespace BlueStarter
                 if (dev.DeviceName.Equals(Devices.SelectedItem))
                 {
                     deviceAddress = dev.DeviceAddress.ToInt64().ToString();
-                    string tmp = "DeviceAdddres" + position;
-                    _settings.AddSetting(tmp, deviceAddress);
+                    _settings.AddSetting("DeviceAdddres" + position, deviceAddress);
                 }
             }
-            string tmp2 = "Program" + position;
-            _settings.AddSetting(tmp2, Applications.Text);
-            tmp2 = "DeviceName" + position;
+            _settings.AddSetting("Program" + position, Applications.Text);
             // A slot saved with no device selected stores the name "empty".
-            _settings.AddSetting(tmp2, Devices.SelectedItem != null ?  Devices.SelectedItem.ToString() : "empty");
-            tmp2 = "ProgramArgument" + position;
-            _settings.AddSetting(tmp2, Arguments.Text);
+            _settings.AddSetting("DeviceName" + position, Devices.SelectedItem != null ?  Devices.SelectedItem.ToString() : "empty");
+            _settings.AddSetting("ProgramArgument" + position, Arguments.Text);
             _settings.SaveAll();
         }
 
